@@ -23,11 +23,13 @@ namespace netframeworkVersionCheckTools
                 if (ndpKey != null && CheckFor45DotVersion(ndpKey.GetValue("Release")))
                 {
                     Console.WriteLine("检测结果：        安装正常！");
+                    outtxt("检测结果：        安装正常！");
 
                 }
                 else
                 {
                     Console.WriteLine("检测结果：        无法满足需要,请下载并安装 v4.5 或更高版本！");
+                    outtxt("检测结果：        无法满足需要,请下载并安装 v4.5 或更高版本！");
                 }
             }
         }
@@ -37,7 +39,7 @@ namespace netframeworkVersionCheckTools
             string outDesktopDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             string outName = "检测结果.txt";
 
-            string outPath = outDesktopDirectory + "\\" + outName;
+            string outPath = Path.Combine(outDesktopDirectory, outName);
 
             StreamWriter fs = new StreamWriter(outPath, false, System.Text.Encoding.Default);
             fs.WriteLine(msg);
